@@ -1,0 +1,9 @@
+namespace Vuforia
+{
+    /// <summary>
+    /// A MonoBehaviour that implements the MaskOutAbstractBehaviour.
+    /// </summary>
+    public class MaskOutBehaviour : MaskOutAbstractBehaviour
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vuforia
+{
+    /// <summary>
+    /// A MonoBehaviour that implements the VirtualButtonAbstractBehaviour.
+    /// </summary>
+    public class VirtualButtonBehaviour : VirtualButtonAbstractBehaviour
+    {
+    }
+}
