@@ -48,6 +48,7 @@ namespace BalletDancer
             talkStrucion.GetComponent<Image>().color = new Color(1, 1, 1, 0.5f);//mudando a cor da img balão de fala
             balletSprite.GetComponent<Image>().color = Color.white;
             text.text = texto; //adicionando texto no balão
+            controlCorrotine = true;
         }
         void ReturnInit()
         {

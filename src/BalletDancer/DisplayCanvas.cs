@@ -77,11 +77,9 @@ namespace BalletDancer
         { relatorioText.text = "cliked in Valsa"; }
 
         public void ApresentationControl(int tf)
-        {
-        }
+        { trocaFrase = tf; }
 
         public void Tempo(float t)
-        {
-        }
+        { tempo = t; }
     }
 }

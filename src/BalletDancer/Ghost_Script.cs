@@ -31,6 +31,7 @@ namespace BalletDancer
             script = GetComponent<DisplayCanvas>();
             vida = 3;
             speed = Random.Range(minSpeed, maxSpeed);
+            aux = speed;
         }
 
         // Update is called once per frame

@@ -74,8 +74,6 @@ namespace BalletDancer
             }
             if (moveBallet) CallFinish();
             if (!moveBallet) ReturnInit();
-            // Nothing in this class sets controlCorrotine to true, so the Tempo fade-out depends
-            // on that flag being set elsewhere.
             if (controlCorrotine) StartCoroutine(Tempo());
         }
 
@@ -83,6 +81,7 @@ namespace BalletDancer
         {   talkStrucion.GetComponent<Image>().color = new Color(1, 1, 1, (0.5f));
             balletSprite.GetComponent<Image>().color = new Color(1, 1, 1, (1f));
             test.text = testo;
+            controlCorrotine = true;
 
         }
 

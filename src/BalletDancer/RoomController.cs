@@ -110,8 +110,8 @@ namespace BalletDancer
                 ReturnInit();
             }
 
-            // handlerIE is never set back to true, so Tempo runs only once, clearing moveBallet
-            // after timing (3) seconds.
+            // Tempo sets handlerIE again when it ends, so every timing (3) seconds a new Tempo
+            // clears moveBallet.
             if (handlerIE)
             {
                 StartCoroutine(Tempo(timing));
@@ -171,6 +171,7 @@ namespace BalletDancer
         {
             yield return new WaitForSeconds(d);
             moveBallet = false;
+            handlerIE = true;
         }
     }
 }
