@@ -31,9 +31,13 @@ namespace Tests
             string[] pages = { "Cape", "Pesadelo", "Quarto", "Cozinha", "Embroidery", "Apresentation", "Final" };
             for (int i = 0; i < pages.Length; i++)
             {
-                Assert.IsType<ImageTargetBehaviour>(Play.Get<TrackableBehaviour>(Book.Targets[i]));
+                TrackableBehaviour target = Play.Get<TrackableBehaviour>(Book.Targets[i]);
+                Assert.IsType<ImageTargetBehaviour>(target);
+                target.ChangeStatus(TrackableBehaviour.Status.DETECTED);
                 Play.Do("found " + Book.Targets[i]);
+                target.ChangeStatus(TrackableBehaviour.Status.EXTENDED_TRACKED);
                 Assert.Equal(pages[i], Play.Scenes().Last());
+                Assert.Single(Play.Scenes(), pages[i]);
                 var handler = Play.Get<DefaultTrackableEventHandler>(Book.Targets[i]);
                 Assert.All(handler.GetComponentsInChildren<Renderer>(true), r => Assert.True(r.enabled));
                 Assert.All(handler.GetComponentsInChildren<Collider>(true), c => Assert.True(c.enabled));
@@ -172,7 +176,9 @@ namespace Tests
             Assert.Equal("Você encontrou meu laçõ.\nParabéns..", Play.Text("Fala"));
             Play.Do("wait 3.1");
             Assert.Equal(string.Empty, Play.Text("Fala"));
-            Play.Do("tap Sapatilhas", "wait 3.1");
+            Play.Do("wait 2.5", "tap Sapatilhas", "wait 1");
+            Assert.Equal("Você encontrou minhas sapatilhas \nParabéns..", Play.Text("Fala"));
+            Play.Do("wait 2.1");
             Assert.StartsWith("Meu vestido esta no guarda roupas", Play.Text("Fala"));
             Play.Do("camera 150");
             Assert.True(Play.Get<Animator>("PortaEsquerda").GetBool("open"));

@@ -5,7 +5,6 @@ using Example;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Vuforia;
 using Xunit;
 
 // One world a process: the tests run one at a time.
@@ -18,7 +17,6 @@ namespace Tests
     {
         public static void Start(params string[] commands)
         {
-            DefaultTrackableEventHandler.nameScene = null;
             Book.Open();
             Do(commands);
         }

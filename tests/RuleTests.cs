@@ -33,8 +33,8 @@ namespace Tests
         [Fact]
         public void LostTargetHidesItsModelAndUnloadsItsPage()
         {
-            Play.Start("start", "found Cape-ImageTarget", "lost Cape-ImageTarget");
-            Assert.Equal(new[] { "MainScene" }, Play.Scenes());
+            Play.Start("start", "found Cape-ImageTarget", "found Kitchen-ImageTarget", "lost Cape-ImageTarget");
+            Assert.Equal(new[] { "MainScene", "Cozinha" }, Play.Scenes());
             Assert.Null(Book.Find("Carol"));
             var handler = Play.Get<DefaultTrackableEventHandler>("Cape-ImageTarget");
             Assert.All(handler.GetComponentsInChildren<Renderer>(true), r => Assert.False(r.enabled));
@@ -51,6 +51,17 @@ namespace Tests
             Play.Do("wait 1.5");
             Assert.True(ghost.speed < 0);
             Assert.True(ghost.transform.position.z < 700);
+        }
+
+        [Fact]
+        public void MonstersBelowZ180TurnBack()
+        {
+            Play.Start("start", "found Nightmare-ImageTarget");
+            Book.Find("Fantasma1").transform.position = new Vector3(300, 100, 170);
+            Book.Find("Slime").transform.position = new Vector3(-300, 0, 170);
+            Play.Do("wait 1");
+            Assert.True(Book.Find("Fantasma1").transform.position.z > 180);
+            Assert.True(Book.Find("Slime").transform.position.z > 180);
         }
 
         [Fact]

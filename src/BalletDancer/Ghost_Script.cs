@@ -38,8 +38,8 @@ namespace BalletDancer
         void Update()
         {
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
-            // Below z 180 the sign of speed flips so the ghost turns back.
-            if (transform.position.z < 180) { speed *= -1; }
+            // Below z 180 speed is set against aux so the ghost turns back.
+            if (transform.position.z < 180) { speed = -aux; }
             else if (transform.position.z > 700)
             { speed = aux; }
 

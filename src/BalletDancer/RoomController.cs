@@ -110,9 +110,9 @@ namespace BalletDancer
                 ReturnInit();
             }
 
-            // Tempo sets handlerIE again when it ends, so every timing (3) seconds a new Tempo
-            // clears moveBallet.
-            if (handlerIE)
+            // A Tempo starts when a message shows and clears moveBallet timing (3) seconds later;
+            // it sets handlerIE again when it ends, for the next message.
+            if (handlerIE && moveBallet)
             {
                 StartCoroutine(Tempo(timing));
                 handlerIE = false;

@@ -37,10 +37,10 @@ namespace BalletDancer
         void Update()
         {
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
-            // Below z 180 the speed changes sign to send the slime back, and above 700 it goes
-            // back to aux.
+            // Below z 180 the speed is set against aux to send the slime back, and above 700 it
+            // goes back to aux.
             if (transform.position.z < 180)
-                speed *= -1;
+                speed = -aux;
             else if (transform.position.z > 700)
                 speed = aux;
 

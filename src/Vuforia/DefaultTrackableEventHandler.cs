@@ -11,11 +11,10 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
 {
     public TrackableBehaviour mTrackableBehaviour;
     /// <summary>
-    /// Both statics are shared by every target, so nameScene holds only the most recently loaded
-    /// page scene.
+    /// myTrackableBehaviour is shared by every target; nameScene holds this target's page scene.
     /// </summary>
     public static TrackableBehaviour myTrackableBehaviour;
-    public static string nameScene;
+    public string nameScene;
     void Start()
     {
         mTrackableBehaviour = GetComponent<TrackableBehaviour>();
@@ -34,7 +33,11 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
             newStatus == TrackableBehaviour.Status.TRACKED ||
             newStatus == TrackableBehaviour.Status.EXTENDED_TRACKED)
         {
-            OnTrackingFound();
+            // A change between two of these three is the same find, so the page loads once.
+            if (previousStatus != TrackableBehaviour.Status.DETECTED &&
+                previousStatus != TrackableBehaviour.Status.TRACKED &&
+                previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
+                OnTrackingFound();
         }
         else
         {
