@@ -78,8 +78,8 @@ namespace BalletDancer
         }
 
         void CallFinish()
-        {   talkStrucion.GetComponent<Image>().color = new Color(1, 1, 1, (0.5f));
-            balletSprite.GetComponent<Image>().color = new Color(1, 1, 1, (1f));
+        {   talkStrucion.GetComponent<Image>().color = new Color(1, 1, 1, 0.5f);
+            balletSprite.GetComponent<Image>().color = Color.white;
             test.text = testo;
             controlCorrotine = true;
 

@@ -37,7 +37,7 @@ namespace BalletDancer
                 }
             if (controlCorrotine) StartCoroutine(Tempo(timing));
             // timing counts up in seconds; the shown value is truncated, so 12.7 shows as 12.
-            if (timing <= 60) { timing += (1) * Time.deltaTime; tempo = (int)timing; relogio.text = "Tempo " + (tempo); }
+            if (timing <= 60) { timing += Time.deltaTime; tempo = (int)timing; relogio.text = "Tempo " + tempo; }
             else { relogio.text = "Acabou o tempo"; CallFinish(); controlCorrotine = true; }
         }
         /// <summary>

@@ -55,7 +55,7 @@ namespace BalletDancer
                 Ray rayss = Camera.main.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(rayss, out hit, 1000))
                 {
-                    if (hit.transform.gameObject.tag == ("skirt"))
+                    if (hit.transform.gameObject.tag == "skirt")
                     {
                         // Destroying the hit object removes its collider, so each item can be
                         // tapped and counted only once.
@@ -73,7 +73,7 @@ namespace BalletDancer
                         takeDress = true;
                         finishAnimattion = false;
                     }
-                    if (hit.transform.gameObject.tag == ("ribbom"))
+                    if (hit.transform.gameObject.tag == "ribbom")
                     {
                         Destroy(hit.transform.gameObject);
                         pontos = 2;
@@ -84,7 +84,7 @@ namespace BalletDancer
                         testoLocal = "Você encontrou meu laçõ.\nParabéns..";
                         finishAnimattion = false;
                     }
-                    if (hit.transform.gameObject.tag == ("shoes"))
+                    if (hit.transform.gameObject.tag == "shoes")
                     {
                         Destroy(hit.transform.gameObject);
                         pontos = 2;
