@@ -52,8 +52,8 @@ namespace BalletDancer
             // Only a touch in its Began phase counts, so a finger held on an item scores once.
             if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                Ray rayss = Camera.main.ScreenPointToRay(Input.mousePosition);
-                if (Physics.Raycast(rayss, out hit, 1000))
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                if (Physics.Raycast(ray, out hit, 1000))
                 {
                     if (hit.transform.gameObject.tag == "skirt")
                     {
