@@ -28,21 +28,23 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
                                     TrackableBehaviour.Status previousStatus,
                                     TrackableBehaviour.Status newStatus)
     {
-        // Any status other than these three, including limited tracking, is treated as lost.
-        if (newStatus == TrackableBehaviour.Status.DETECTED ||
-            newStatus == TrackableBehaviour.Status.TRACKED ||
-            newStatus == TrackableBehaviour.Status.EXTENDED_TRACKED)
+        if (IsFound(newStatus))
         {
-            // A change between two of these three is the same find, so the page loads once.
-            if (previousStatus != TrackableBehaviour.Status.DETECTED &&
-                previousStatus != TrackableBehaviour.Status.TRACKED &&
-                previousStatus != TrackableBehaviour.Status.EXTENDED_TRACKED)
+            // A change between two found statuses is the same find, so the page loads once.
+            if (!IsFound(previousStatus))
                 OnTrackingFound();
         }
         else
         {
             OnTrackingLost();
         }
+    }
+    // Any status other than these three, including limited tracking, is treated as lost.
+    static bool IsFound(TrackableBehaviour.Status status)
+    {
+        return status == TrackableBehaviour.Status.DETECTED ||
+            status == TrackableBehaviour.Status.TRACKED ||
+            status == TrackableBehaviour.Status.EXTENDED_TRACKED;
     }
     public void OnTrackingFound()
     {
