@@ -38,8 +38,8 @@ namespace BalletDancer
 
                     else if (isLoadedScene.name == "Cape")
                     {
-                        // The score label is cleared on the Cape scene every frame, after the first line
-                        // of Update filled it.
+                        // The score label is cleared on the Cape scene every frame, after
+                        // the first line of Update filled it.
                         sceneText.text = "Bem Vindo ao ballet de Carol"; scoreText.text = string.Empty;
                     }
 
